@@ -1,0 +1,63 @@
+using UnityEngine;
+using DG.Tweening;
+using App.Text;
+
+public class CoinPickup : Sascolnek 
+{
+	/// <summary>
+	/// Guards against a second collection while the spin animation is still running.
+	/// </summary>
+	private bool isCollecting;
+	public tk2dSpriteAnimator animator;
+	private string spinClip = StringTable.꾧뀁();
+	public CoinPickup()
+	{
+	}
+	public override void Awake ()
+	{
+		base.Awake();
+	}
+	public void Collect(bool spinUp, bool despawByPool)
+	{
+		if(this.isCollecting)
+			return;
+		SoundManager.꾻().꾻(StringTable.꾭(), SoundManager.꾻().sfxVolume, global::꾻.꿱.꾧);
+		this.animator.Play(this.spinClip);
+		this.isCollecting = true;
+		if(spinUp)
+		{
+			// Rises 1.5 units in 0.2s, then SpinDown drops 0.5 units in 0.07s before it spawns the
+			// value popup and removes the coin.
+			this.oz.DOMoveY(this.oz.position.y + 1.5f, 0.2f, false).SetEase(DG.Tweening.Ease.Linear).OnComplete(delegate
+              {
+				this.SpinDown(despawByPool);
+			});
+			return;
+		}
+		// Without spinUp the coin is removed at once and nothing is spawned.
+		if(despawByPool)
+			Leukfp.Despawn(this.oz);
+		else{
+			Object.Destroy(this.gameObject);
+		}
+	}
+	private void SpinDown(bool despawByPool)
+	{
+		this.oz.DOMoveY(this.oz.position.y - 0.5f, 0.07f, false).SetEase(DG.Tweening.Ease.Linear).OnComplete(delegate
+          {
+			// Reset before despawn so a pooled coin can be collected again when reused.
+			this.isCollecting = false;
+			Leukfp.Spawn<Ymgmul>(StringTable.뀒(), this.oz.position).꾻(100);
+			if(despawByPool)
+				Leukfp.Despawn(this.oz);
+			else{
+				Object.Destroy(this.gameObject);
+			}
+		});
+	}
+	public override void 꾧()
+	{
+		// Clears the collecting flag so a pooled coin starts fresh.
+		this.isCollecting = false;
+	}
+}

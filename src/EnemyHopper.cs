@@ -1,0 +1,51 @@
+using UnityEngine;
+using DG.Tweening;
+using App.Text;
+
+/// <summary>
+/// Hops vertically forever once activated: up by heigh over delay seconds, down over delay, a pause
+/// of delay, then up again.
+/// </summary>
+public class EnemyHopper : ActorBase
+{
+	public float delay;
+	public float startDelay;
+	public EnemyHopper () {}
+	void FireUp()
+	{
+		DG.Tweening.DOTween.Sequence ().Append (((DG.Tweening.Tween)base.꾻().DOMoveY (base.꾻().position.y + this.heigh, this.delay, false).SetEase (DG.Tweening.Ease.Linear))).AppendCallback (new DG.Tweening.TweenCallback (this.OnFireUpComplete));
+	}
+	void FireDown()
+	{
+		// The down sequence ends by calling FireUp, so the up/down cycle never stops on its own;
+		// the object's destruction is what ends it.
+		DG.Tweening.DOTween.Sequence ().Append (((DG.Tweening.Tween)base.꾻().DOMoveY (base.꾻().position.y - this.heigh, this.delay, false).SetEase (DG.Tweening.Ease.Linear))).AppendInterval (this.delay).AppendCallback (delegate {
+			this.FireUp();
+		});
+	}
+	public override void DoActiveAction ()
+	{
+		// startDelay lets several hoppers share one delay yet move out of phase.
+		DG.Tweening.DOTween.Sequence ().AppendInterval (this.startDelay).AppendCallback (delegate {
+			this.FireUp();
+		});
+	}
+	public override void OnAboveCollideWithPlayer (Collider2D col)
+	{
+		this.io.OnDangerousCollide ();
+	}
+	public override void OnCollideWithStarPlayer (Collider2D col)
+	{
+		SoundManager.꾻().꾧(StringTable.꿆());
+		Object.Destroy (this.gameObject);
+	}
+	public override void OnCollideWithFireball (Collider2D col)
+	{
+		SoundManager.꾻().꾧(StringTable.꿆());
+		Object.Destroy (this.gameObject);
+	}
+	void OnFireUpComplete()
+	{
+		this.FireDown ();
+	}
+}
