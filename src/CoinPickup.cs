@@ -17,11 +17,11 @@ public class CoinPickup : Sascolnek
 	{
 		base.Awake();
 	}
-	public void Collect(bool spinUp, bool despawByPool)
+	public void Activate(bool spinUp, bool despawByPool)
 	{
 		if(this.isCollecting)
 			return;
-		SoundManager.꾻().꾻(StringTable.꾭(), SoundManager.꾻().sfxVolume, global::꾻.꿱.꾧);
+		SoundManager.Instance().꾻(StringTable.꾭(), SoundManager.Instance().sfxVolume, global::꾻.꿱.꾧);
 		this.animator.Play(this.spinClip);
 		this.isCollecting = true;
 		if(spinUp)
@@ -36,7 +36,7 @@ public class CoinPickup : Sascolnek
 		}
 		// Without spinUp the coin is removed at once and nothing is spawned.
 		if(despawByPool)
-			Leukfp.Despawn(this.oz);
+			ObjectPool.Despawn(this.oz);
 		else{
 			Object.Destroy(this.gameObject);
 		}
@@ -47,9 +47,9 @@ public class CoinPickup : Sascolnek
           {
 			// Reset before despawn so a pooled coin can be collected again when reused.
 			this.isCollecting = false;
-			Leukfp.Spawn<Ymgmul>(StringTable.뀒(), this.oz.position).꾻(100);
+			ObjectPool.Spawn<Ymgmul>(StringTable.뀒(), this.oz.position).꾻(100);
 			if(despawByPool)
-				Leukfp.Despawn(this.oz);
+				ObjectPool.Despawn(this.oz);
 			else{
 				Object.Destroy(this.gameObject);
 			}

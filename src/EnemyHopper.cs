@@ -36,12 +36,12 @@ public class EnemyHopper : ActorBase
 	}
 	public override void OnCollideWithStarPlayer (Collider2D col)
 	{
-		SoundManager.꾻().꾧(StringTable.꿆());
+		SoundManager.Instance().PlayEffect(StringTable.꿆());
 		Object.Destroy (this.gameObject);
 	}
 	public override void OnCollideWithFireball (Collider2D col)
 	{
-		SoundManager.꾻().꾧(StringTable.꿆());
+		SoundManager.Instance().PlayEffect(StringTable.꿆());
 		Object.Destroy (this.gameObject);
 	}
 	void OnFireUpComplete()

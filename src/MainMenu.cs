@@ -35,7 +35,7 @@ public class MainMenu : MenuBase
 		// The icons are set to match the saved sound settings when the menu opens.
 		toggleMusic.spriteName = SoundManager.IsMusicEnable()?StringTable.MusicOn():StringTable.MusicOff();
 		toggleSound.spriteName = SoundManager.IsSoundEnable()?StringTable.SoundOn():StringTable.SoundOff();
-		GameManager2.Instance ().enableAnalytic = enableAnalytic;
+		GameManager2.Instance.enableAnalytic = enableAnalytic;
 		AdManager.Instance ().Init(3, true, true, false);
 		LoadConfigFromInternetIfPossible (() => {
 		});

@@ -7,6 +7,10 @@ using App.Text;
 public class Spring : Bricklable {
 	public Vector2 force;
 	private string soundCommand = StringTable.SpringJump();
+	public override void DoStart ()
+	{
+		animator.AnimationEventTriggered += OnSpringFinish;
+	}
 	void OnTriggerEnter2D(Collider2D col)
 	{
 		if (col.CompareTag(StringTable.Player()) && IsActiveTrigger(col)) {

@@ -160,7 +160,7 @@ namespace App.Common
 			popup.꾻(0f, 1f, StringTable.꿎(), string.Empty);
 			// event0 runs when the popup reports a choice; if the popup's check fails it runs
 			// immediately instead, so event0 is never silently dropped.
-			popup.꾻 (new Action<뀑>((choice) => {
+			popup.꾻 (new Action<GameConstants.EmotionState>((choice) => {
 				if(event0 != null) 
 					event0();
 			}));
@@ -182,7 +182,7 @@ namespace App.Common
 		#endregion
 
 		#region handle win popup
-		public static void ShowWinPopup (Action<뀑> callback)
+		public static void ShowWinPopup (Action<GameConstants.EmotionState> callback)
 		{
 			RewardDialog winGamePopup = FindOrLoadResource<RewardDialog>(StringTable.꾧꿆());
 			winGamePopup.꾻(callback);
@@ -206,7 +206,7 @@ namespace App.Common
 		}
 		#endregion
 
-		public static void ShowLoginPopup (string from, Action<뀑> callback)
+		public static void ShowLoginPopup (string from, Action<GameConstants.EmotionState> callback)
 		{
 			Ddhtcfch login = FindOrLoadResource<Ddhtcfch>(StringTable.꾧꾵());
 			login.꾻(callback);
@@ -264,14 +264,14 @@ namespace App.Common
 		public static void ShowExitPopup()
 		{ 
 			Kqlmyxqg exitPopup = FindOrLoadResource<Kqlmyxqg>(StringTable.꾧꿡());
-			exitPopup.꾻(new Action<뀑>(GameUtils.OnExitChoice)); 
+			exitPopup.꾻(new Action<GameConstants.EmotionState>(GameUtils.OnExitChoice)); 
 			exitPopup.꾻((Action)null);
 		}
 
-		private static void OnExitChoice(뀑 choice)
+		private static void OnExitChoice(GameConstants.EmotionState choice)
 		{
 			// Only the default choice value quits the application.
-			if (choice == default(뀑))
+			if (choice == default(GameConstants.EmotionState))
 			{
 				Application.Quit();
 			}

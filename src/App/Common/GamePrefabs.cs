@@ -1,0 +1,34 @@
+using UnityEngine;
+using App.Text;
+
+namespace App.Common
+{
+	/// <summary>
+	/// The game's prefabs in Resources, each in its plainest form (the component and the parts its
+	/// code uses) under its StringTable key. The host registers them once, at start.
+	/// </summary>
+	public static class GamePrefabs
+	{
+		public static void Register ()
+		{
+			Resources.Prefab (StringTable.꾧꿺 ()).AddComponent<Vkntlqgcwc> ();
+			GameObject message = Resources.Prefab (StringTable.꾧꿷 ());
+			message.AddComponent<Mueapaf> ().content = message.AddComponent<UILabel> ();
+			Resources.Prefab (StringTable.꾧꿇 ()).AddComponent<Cdpuwh> ();
+			Resources.Prefab (StringTable.꾧꿆 ()).AddComponent<RewardDialog> ();
+			Resources.Prefab (StringTable.꾧꾺 ()).AddComponent<Yxkcmzyrtk> ();
+			Resources.Prefab (StringTable.꾧뀌 ()).AddComponent<Noilwpd> ();
+			Resources.Prefab (StringTable.꾧꾵 ()).AddComponent<Ddhtcfch> ();
+			Resources.Prefab (StringTable.꾧꿡 ()).AddComponent<Kqlmyxqg> ();
+
+			Resources.Prefab (StringTable.BonusCoin ()).AddComponent<SpawnedItem> ();
+			Resources.Prefab (StringTable.InvincibleStar ()).AddComponent<SpawnedItem> ();
+			Resources.Prefab (StringTable.FireFlower ()).AddComponent<SpawnedItem> ();
+			GameObject bonusItem = Resources.Prefab (StringTable.BonusItem ());
+			bonusItem.tag = StringTable.BonusItem ();
+			bonusItem.AddComponent<CoinPickup> ().animator = bonusItem.AddComponent<tk2dSpriteAnimator> ();
+			GameObject value = Resources.Prefab (StringTable.뀒 ());
+			value.AddComponent<Ymgmul> ().label = value.AddComponent<tk2dTextMesh> ();
+		}
+	}
+}

@@ -1,0 +1,17 @@
+/// <summary>
+/// The setting popup: how many buttons it has, what they do, and the item they sell.
+/// </summary>
+public class Cdpuwh : MenuBase
+{
+	public int numberOfButton, actionOfButton, price, itemId, itemNumber;
+
+	public void 꾻 (int numberOfButton, int actionOfButton, int price, int itemId, int itemNumber)
+	{
+		this.numberOfButton = numberOfButton;
+		this.actionOfButton = actionOfButton;
+		this.price = price;
+		this.itemId = itemId;
+		this.itemNumber = itemNumber;
+		꾻 ((System.Action)null);
+	}
+}

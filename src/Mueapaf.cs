@@ -1,0 +1,30 @@
+/// <summary>
+/// The message popup: a message, and one button that reports the choice.
+/// </summary>
+public class Mueapaf : MenuBase
+{
+	public UILabel content;
+
+	/// <summary>
+	/// The fade from one alpha to the other is the renderer's; the title is not shown.
+	/// </summary>
+	public void 꾻 (float fromAlpha, float toAlpha, string message, string title)
+	{
+		content.text = message;
+	}
+
+	/// <summary>
+	/// The popup is shown only when it has a message.
+	/// </summary>
+	public bool 꾻 ()
+	{
+		return !string.IsNullOrEmpty (content.text);
+	}
+
+	public void OnOkClick ()
+	{
+		SubcribeResult (() => {
+			SetState (GameConstants.EmotionState.SUCCEED);
+		});
+	}
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The store popup.
+/// </summary>
+public class Noilwpd : MenuBase
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The waiting popup.
+/// </summary>
+public class Vkntlqgcwc : MenuBase
+{
+}
