@@ -40,9 +40,9 @@ public static class ObjectPool
 	public static void Despawn (Transform item)
 	{
 		item.gameObject.SetActive (false);
-		if (!despawned.ContainsKey (item.gameObject.name)) {
-			despawned [item.gameObject.name] = new Stack<Transform> ();
+		if (!despawned.ContainsKey (item.name)) {
+			despawned [item.name] = new Stack<Transform> ();
 		}
-		despawned [item.gameObject.name].Push (item);
+		despawned [item.name].Push (item);
 	}
 }

@@ -1,6 +1,7 @@
 // Stand-in for DOTween (DG.Tweening): tweens that move a transform over their duration and
 // sequences that run their steps and callbacks in order, advanced by the engine's frames.
 // As in DOTween's safe mode, a tween whose transform is destroyed is killed with its sequence.
+// Every ease runs as linear: no job here rests on the shape of the curve.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,7 +16,6 @@ namespace DG.Tweening
 	public class Tween
 	{
 		internal float duration, elapsed;
-		internal Ease ease;
 		internal TweenCallback onComplete;
 
 		/// <summary>Runs dt more; answers the time left over once done, or -1 while running.</summary>
@@ -23,7 +23,7 @@ namespace DG.Tweening
 		{
 			elapsed += dt;
 			if (elapsed < duration) {
-				Apply (Eval (elapsed / duration));
+				Apply (elapsed / duration);
 				return -1;
 			}
 			Apply (1);
@@ -33,21 +33,6 @@ namespace DG.Tweening
 		}
 
 		internal virtual void Apply (float t) {}
-
-		float Eval (float t)
-		{
-			const double c5 = 2 * Math.PI / 4.5;
-			switch (ease) {
-			case Ease.InCirc:
-				return 1 - (float)Math.Sqrt (1 - t * t);
-			case Ease.OutQuad:
-				return t * (2 - t);
-			case Ease.InOutElastic:
-				return t < 0.5f ? (float)(-Math.Pow (2, 20 * t - 10) * Math.Sin ((20 * t - 11.125) * c5) / 2)
-					: (float)(Math.Pow (2, -20 * t + 10) * Math.Sin ((20 * t - 11.125) * c5) / 2 + 1);
-			}
-			return t;
-		}
 	}
 
 	public class Tweener : Tween
@@ -138,7 +123,6 @@ namespace DG.Tweening
 	{
 		public static T SetEase<T> (this T t, Ease ease) where T : Tween
 		{
-			t.ease = ease;
 			return t;
 		}
 

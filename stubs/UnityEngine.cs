@@ -61,7 +61,7 @@ namespace UnityEngine
 
 	public class Object
 	{
-		public string name;
+		public virtual string name { get; set; }
 
 		internal virtual bool Destroyed { get { return false; } }
 
@@ -179,6 +179,11 @@ namespace UnityEngine
 
 		internal override bool Destroyed { get { return gameObject.destroyed; } }
 
+		public override string name {
+			get { return gameObject.name; }
+			set { gameObject.name = value; }
+		}
+
 		public Transform transform { get { return gameObject.transform; } }
 
 		public T GetComponent<T> () where T : class
@@ -269,8 +274,6 @@ namespace UnityEngine
 			Vector3 d = a - b;
 			return (float)Math.Sqrt (d.x * d.x + d.y * d.y + d.z * d.z);
 		}
-
-		public override string ToString () { return "(" + x + ", " + y + ", " + z + ")"; }
 	}
 
 	public class Collider2D : Component {}
