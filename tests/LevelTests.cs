@@ -23,7 +23,9 @@ public class LevelTests : World
 		Assert.Equal ("100", Object.FindObjectOfType<Ymgmul> ().label.text);
 		Assert.Equal (100, SaveData.GetScore ());
 		Assert.Same (coin, ObjectPool.Spawn<CoinPickup> (StringTable.BonusItem (), Vector3.one));
-		coin.Activate (false, true);
+		coin.Activate (true, true);
+		ObjectPool.Despawn (coin.transform);
+		ObjectPool.Spawn<CoinPickup> (StringTable.BonusItem (), Vector3.one).Activate (false, true);
 		Assert.False (coin.gameObject.activeSelf);
 	}
 
