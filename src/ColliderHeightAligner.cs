@@ -8,10 +8,11 @@ using UnityEngine;
 public class ColliderHeightAligner : MonoBehaviour {
 	
 	public float heighError;
+	private bool aligned;
 
 	void LateUpdate ()
 	{
-		if (Application.isPlaying) {
+		if (Application.isPlaying || aligned) {
 			return;
 		}
 		BoxCollider2D boxCollider = GetComponent <BoxCollider2D> ();
@@ -22,6 +23,7 @@ public class ColliderHeightAligner : MonoBehaviour {
 			// that amount.
 			sourcePosition.y = sourcePosition.y - 0.23f + boxCollider.size.y/2.0f - heighError;
 			transform.position = sourcePosition;
+			aligned = true;
 		}
 	}
 }

@@ -13,7 +13,7 @@ public class EnemyHopper : ActorBase
 	public EnemyHopper () {}
 	void FireUp()
 	{
-		DG.Tweening.DOTween.Sequence ().Append (((DG.Tweening.Tween)base.꾻().DOMoveY (base.꾻().position.y + this.heigh, this.delay, false).SetEase (DG.Tweening.Ease.Linear))).AppendCallback (new DG.Tweening.TweenCallback (this.OnFireUpComplete));
+		DG.Tweening.DOTween.Sequence ().Append (((DG.Tweening.Tween)base.꾻().DOMoveY (base.꾻().position.y + this.heigh, this.delay, false).SetEase (DG.Tweening.Ease.Linear))).AppendCallback (new DG.Tweening.TweenCallback (this.OnFireUpComplete)).SetLink (this.gameObject);
 	}
 	void FireDown()
 	{
@@ -21,14 +21,14 @@ public class EnemyHopper : ActorBase
 		// the object's destruction is what ends it.
 		DG.Tweening.DOTween.Sequence ().Append (((DG.Tweening.Tween)base.꾻().DOMoveY (base.꾻().position.y - this.heigh, this.delay, false).SetEase (DG.Tweening.Ease.Linear))).AppendInterval (this.delay).AppendCallback (delegate {
 			this.FireUp();
-		});
+		}).SetLink (this.gameObject);
 	}
 	public override void DoActiveAction ()
 	{
 		// startDelay lets several hoppers share one delay yet move out of phase.
 		DG.Tweening.DOTween.Sequence ().AppendInterval (this.startDelay).AppendCallback (delegate {
 			this.FireUp();
-		});
+		}).SetLink (this.gameObject);
 	}
 	public override void OnAboveCollideWithPlayer (Collider2D col)
 	{

@@ -33,14 +33,20 @@ public class InterstitialAdManager : AdManagerBase
 
 	public override void LoadInterAd ()
 	{
-		// Below API 14 the no-video unit is used, but only if one is set.
+		// iOS has its own unit. Below API 14 the no-video unit is used, but only if one is set.
 		int minVideoApiLevel = 14;
 		string adUnitId = androidIntertitalId;
-		if (apiLevel < minVideoApiLevel && !string.IsNullOrEmpty (androidIntertitalIdNoVideo)) {
+		if (Application.platform == RuntimePlatform.IPhonePlayer) {
+			adUnitId = iosIntertitalId;
+		} else if (apiLevel < minVideoApiLevel && !string.IsNullOrEmpty (androidIntertitalIdNoVideo)) {
 			adUnitId = androidIntertitalIdNoVideo;
 		}
 		isLoadingInterAd = true;
-		// Each load creates a new ad and new handlers, so it should be called once per ad.
+		// Each load releases the last ad and creates a new ad and new handlers, so it should be called
+		// once per ad.
+		if (interstitial != null) {
+			interstitial.Destroy ();
+		}
 		interstitial = new InterstitialAd (adUnitId);
 		interstitial.OnAdLoaded += HandleAdLoaded;
 		interstitial.OnAdFailedToLoad += HandleAdFailedToLoad;

@@ -39,7 +39,7 @@ public class KoopaShell : ActorBase {
 
 	public override void OnCollideWithPlatform (Collider2D col)
 	{
-		// isStopped keeps a dying shell from bouncing again during its release delay.
+		// isStopped keeps a dying shell from bouncing or dying again during its release delay.
 		if (!isStopped) {
 			StopSpeed();
 			if (CanBounce(col)) {
@@ -63,6 +63,9 @@ public class KoopaShell : ActorBase {
 
 	private void Die()
 	{
+		if (isStopped) {
+			return;
+		}
 		isStopped = true;
 		animator.Play(sound);
 		StopSpeed();

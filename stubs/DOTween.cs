@@ -1,6 +1,7 @@
 // Stand-in for DOTween (DG.Tweening): tweens that move a transform over their duration and
 // sequences that run their steps and callbacks in order, advanced by the engine's frames.
 // As in DOTween's safe mode, a tween whose transform is destroyed is killed with its sequence.
+// A tween linked to a GameObject (SetLink) is killed when that object is destroyed.
 // Every ease runs as linear: no job here rests on the shape of the curve.
 using System;
 using System.Collections.Generic;
@@ -17,6 +18,7 @@ namespace DG.Tweening
 	{
 		internal float duration, elapsed;
 		internal TweenCallback onComplete;
+		internal GameObject link;
 
 		/// <summary>Runs dt more; answers the time left over once done, or -1 while running.</summary>
 		internal virtual float Advance (float dt)
@@ -114,7 +116,7 @@ namespace DG.Tweening
 		internal static void Update (float dt)
 		{
 			foreach (Tween t in running.ToList ())
-				if (!(t.Advance (dt) < 0))
+				if (t.link is GameObject g && g == null || !(t.Advance (dt) < 0))
 					running.Remove (t);
 		}
 	}
@@ -123,6 +125,12 @@ namespace DG.Tweening
 	{
 		public static T SetEase<T> (this T t, Ease ease) where T : Tween
 		{
+			return t;
+		}
+
+		public static T SetLink<T> (this T t, GameObject gameObject) where T : Tween
+		{
+			t.link = gameObject;
 			return t;
 		}
 

@@ -375,7 +375,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum RuntimePlatform { LinuxPlayer, Android }
+	public enum RuntimePlatform { LinuxPlayer, Android, IPhonePlayer }
 
 	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 

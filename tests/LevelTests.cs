@@ -172,7 +172,9 @@ public class LevelTests : World
 		Touch (shell, platform);
 		Assert.Equal (Vector2.zero, body.velocity);
 		Assert.Equal (StringTable.ShellHit (), shell.animator.CurrentClip.name);
-		Frames (0.12f);
+		Frames (0.06f);
+		Touch (shell, Tagged (StringTable.KoopaRoot (), 0, 0));
+		Frames (0.06f);
 		Assert.False (shell.gameObject.activeSelf);
 		Assert.Same (shell.transform, ObjectPool.Spawn (shell.gameObject.name, Vector3.one));
 		Assert.Equal (StringTable.Kick (), shell.spriteCurrent.spriteName);
@@ -180,6 +182,8 @@ public class LevelTests : World
 		platform.transform.position = new Vector3 ();
 		Touch (shell, platform);
 		Assert.Equal (shell.forceUpLeft, body.velocity);
+		Frames (0.1f);
+		Assert.True (shell.gameObject.activeSelf);
 	}
 
 	[Fact]
@@ -281,6 +285,8 @@ public class LevelTests : World
 		Engine.Step (0.02f);
 		Assert.Equal (0, aligner.transform.position.y);
 		Application.isPlaying = false;
+		Engine.Step (0.02f);
+		Assert.Equal (0.5, aligner.transform.position.y, 3);
 		Engine.Step (0.02f);
 		Assert.Equal (0.5, aligner.transform.position.y, 3);
 	}

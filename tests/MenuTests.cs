@@ -139,6 +139,10 @@ public class MenuTests : World
 		ads.ShowIntertial ();
 		Assert.True (Logged ("ad show video14"));
 		Assert.False (ads.IsInterAdAvailable ());
+		ads.iosIntertitalId = "ios";
+		Application.platform = RuntimePlatform.IPhonePlayer;
+		ads.LoadInterAd ();
+		Assert.True (Logged ("ad load ios: loaded"));
 	}
 
 	[Fact]
