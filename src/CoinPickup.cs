@@ -2,7 +2,7 @@ using UnityEngine;
 using DG.Tweening;
 using App.Text;
 
-public class CoinPickup : Sascolnek 
+public class CoinPickup : PooledItem 
 {
 	/// <summary>
 	/// Guards against a second collection while the spin animation is still running.
@@ -47,7 +47,7 @@ public class CoinPickup : Sascolnek
           {
 			// Reset before despawn so a pooled coin can be collected again when reused.
 			this.isCollecting = false;
-			ObjectPool.Spawn<Ymgmul>(StringTable.뀒(), this.oz.position).꾻(100);
+			ObjectPool.Spawn<ScorePopup>(StringTable.뀒(), this.oz.position).꾻(100);
 			if(despawByPool)
 				ObjectPool.Despawn(this.oz);
 			else{

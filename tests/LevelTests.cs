@@ -20,7 +20,7 @@ public class LevelTests : World
 		Frames (0.1f);
 		Assert.Equal (2, coin.transform.position.y, 3);
 		Assert.False (coin.gameObject.activeSelf);
-		Assert.Equal ("100", Object.FindObjectOfType<Ymgmul> ().label.text);
+		Assert.Equal ("100", Object.FindObjectOfType<ScorePopup> ().label.text);
 		Assert.Equal (100, SaveData.GetScore ());
 		Assert.Same (coin, ObjectPool.Spawn<CoinPickup> (StringTable.BonusItem (), Vector3.one));
 		coin.Activate (true, true);

@@ -32,7 +32,7 @@ public class PopupTests : World
 	{
 		int runs = 0;
 		GameUtils.ShowMessagePopup (() => runs++);
-		Mueapaf popup = Object.FindObjectOfType<Mueapaf> ();
+		MessagePopup popup = Object.FindObjectOfType<MessagePopup> ();
 		Assert.Equal (StringTable.꿎 (), popup.content.text);
 		Assert.Equal (0, runs);
 		popup.OnOkClick ();
@@ -48,7 +48,7 @@ public class PopupTests : World
 		Input.keysDown.Add (KeyCode.Escape);
 		Engine.Step (0.02f);
 		Engine.quit = false;
-		Kqlmyxqg exit = Object.FindObjectOfType<Kqlmyxqg> ();
+		ExitPopup exit = Object.FindObjectOfType<ExitPopup> ();
 		exit.OnNoClick ();
 		Assert.False (Engine.quit);
 		exit.OnYesClick ();
@@ -63,29 +63,29 @@ public class PopupTests : World
 		GameUtils.ShowFailPopup (4);
 		GameUtils.ShowStore ();
 		GameUtils.ShowLoginPopup (StringTable.StartScene (), null);
-		Assert.NotNull (Object.FindObjectOfType<Vkntlqgcwc> ());
-		Cdpuwh setting = Object.FindObjectOfType<Cdpuwh> ();
+		Assert.NotNull (Object.FindObjectOfType<WaitingPopup> ());
+		SettingPopup setting = Object.FindObjectOfType<SettingPopup> ();
 		Assert.Equal (new [] { 2, 1, 300, 7, 5 }, new [] { setting.numberOfButton, setting.actionOfButton, setting.price, setting.itemId, setting.itemNumber });
-		Assert.Equal (4, Object.FindObjectOfType<Yxkcmzyrtk> ().action);
-		Assert.NotNull (Object.FindObjectOfType<Noilwpd> ());
-		Assert.Equal (StringTable.StartScene (), Object.FindObjectOfType<Ddhtcfch> ().from);
+		Assert.Equal (4, Object.FindObjectOfType<FailPopup> ().action);
+		Assert.NotNull (Object.FindObjectOfType<StorePopup> ());
+		Assert.Equal (StringTable.StartScene (), Object.FindObjectOfType<LoginPopup> ().from);
 	}
 
 	[Fact]
 	public void An_open_popup_is_reused ()
 	{
-		Noilwpd store = GameUtils.FindOrLoadResource<Noilwpd> (StringTable.꾧뀌 ());
-		Assert.Same (store, GameUtils.FindOrLoadResource<Noilwpd> (StringTable.꾧뀌 ()));
+		StorePopup store = GameUtils.FindOrLoadResource<StorePopup> (StringTable.꾧뀌 ());
+		Assert.Same (store, GameUtils.FindOrLoadResource<StorePopup> (StringTable.꾧뀌 ()));
 	}
 
 	[Fact]
 	public void Prefabs_load_in_three_forms ()
 	{
-		Noilwpd store = null;
+		StorePopup store = null;
 		GameUtils.LoadPrefab (ref store, StringTable.꾧뀌 (), false, true);
 		Assert.Equal (StringTable.꾧꾹 () + StringTable.꾧뀌 () + StringTable.꾧뀉 (), store.gameObject.name);
 		Assert.False (store.gameObject.activeSelf);
-		Kqlmyxqg exit = null;
+		ExitPopup exit = null;
 		GameUtils.LoadNGUIPrefab (ref exit, StringTable.꾧꿡 (), true, false);
 		Assert.Same (root.transform, exit.transform.parent);
 		GameObject waiting = GameUtils.LoadPrefab (StringTable.꾧꿺 (), true, false);

@@ -11,15 +11,15 @@ namespace App.Common
 	{
 		public static void Register ()
 		{
-			Resources.Prefab (StringTable.꾧꿺 ()).AddComponent<Vkntlqgcwc> ();
+			Resources.Prefab (StringTable.꾧꿺 ()).AddComponent<WaitingPopup> ();
 			GameObject message = Resources.Prefab (StringTable.꾧꿷 ());
-			message.AddComponent<Mueapaf> ().content = message.AddComponent<UILabel> ();
-			Resources.Prefab (StringTable.꾧꿇 ()).AddComponent<Cdpuwh> ();
+			message.AddComponent<MessagePopup> ().content = message.AddComponent<UILabel> ();
+			Resources.Prefab (StringTable.꾧꿇 ()).AddComponent<SettingPopup> ();
 			Resources.Prefab (StringTable.꾧꿆 ()).AddComponent<RewardDialog> ();
-			Resources.Prefab (StringTable.꾧꾺 ()).AddComponent<Yxkcmzyrtk> ();
-			Resources.Prefab (StringTable.꾧뀌 ()).AddComponent<Noilwpd> ();
-			Resources.Prefab (StringTable.꾧꾵 ()).AddComponent<Ddhtcfch> ();
-			Resources.Prefab (StringTable.꾧꿡 ()).AddComponent<Kqlmyxqg> ();
+			Resources.Prefab (StringTable.꾧꾺 ()).AddComponent<FailPopup> ();
+			Resources.Prefab (StringTable.꾧뀌 ()).AddComponent<StorePopup> ();
+			Resources.Prefab (StringTable.꾧꾵 ()).AddComponent<LoginPopup> ();
+			Resources.Prefab (StringTable.꾧꿡 ()).AddComponent<ExitPopup> ();
 
 			Resources.Prefab (StringTable.BonusCoin ()).AddComponent<SpawnedItem> ();
 			Resources.Prefab (StringTable.InvincibleStar ()).AddComponent<SpawnedItem> ();
@@ -28,7 +28,7 @@ namespace App.Common
 			bonusItem.tag = StringTable.BonusItem ();
 			bonusItem.AddComponent<CoinPickup> ().animator = bonusItem.AddComponent<tk2dSpriteAnimator> ();
 			GameObject value = Resources.Prefab (StringTable.뀒 ());
-			value.AddComponent<Ymgmul> ().label = value.AddComponent<tk2dTextMesh> ();
+			value.AddComponent<ScorePopup> ().label = value.AddComponent<tk2dTextMesh> ();
 		}
 	}
 }

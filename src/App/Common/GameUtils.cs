@@ -148,7 +148,7 @@ namespace App.Common
 		#region handle waiting
 		public static void ShowWaiting ()
 		{
-			Vkntlqgcwc waiting = FindOrLoadResource<Vkntlqgcwc> (StringTable.꾧꿺());
+			WaitingPopup waiting = FindOrLoadResource<WaitingPopup> (StringTable.꾧꿺());
 			waiting.꾻 ((Action)null);
 		}
 		#endregion
@@ -156,7 +156,7 @@ namespace App.Common
 		#region handle show popup
 		public static void ShowMessagePopup (Action event0)
 		{
-			Mueapaf popup = FindOrLoadResource<Mueapaf>(StringTable.꾧꿷());
+			MessagePopup popup = FindOrLoadResource<MessagePopup>(StringTable.꾧꿷());
 			popup.꾻(0f, 1f, StringTable.꿎(), string.Empty);
 			// event0 runs when the popup reports a choice; if the popup's check fails it runs
 			// immediately instead, so event0 is never silently dropped.
@@ -176,7 +176,7 @@ namespace App.Common
 		#region handle setting popup
 		public static void ShowSettingPopup (int numberOfButton, int actionOfButton, int price, int _itemId, int _itemNumber)
 		{
-			Cdpuwh popup = FindOrLoadResource<Cdpuwh>(StringTable.꾧꿇());
+			SettingPopup popup = FindOrLoadResource<SettingPopup>(StringTable.꾧꿇());
 			popup.꾻(numberOfButton, actionOfButton, price, _itemId, _itemNumber);
 		}
 		#endregion
@@ -193,7 +193,7 @@ namespace App.Common
 		#region handle fail popup
 		public static void ShowFailPopup (int action)
 		{
-			Yxkcmzyrtk failGamePopup = FindOrLoadResource<Yxkcmzyrtk>(StringTable.꾧꾺());
+			FailPopup failGamePopup = FindOrLoadResource<FailPopup>(StringTable.꾧꾺());
 			failGamePopup.꾻(action);
 		}
 		#endregion
@@ -201,14 +201,14 @@ namespace App.Common
 		#region store
 		public static void ShowStore()
 		{
-			Noilwpd storePopup = FindOrLoadResource<Noilwpd>(StringTable.꾧뀌());
+			StorePopup storePopup = FindOrLoadResource<StorePopup>(StringTable.꾧뀌());
 			storePopup.꾻((Action)null);
 		}
 		#endregion
 
 		public static void ShowLoginPopup (string from, Action<GameConstants.EmotionState> callback)
 		{
-			Ddhtcfch login = FindOrLoadResource<Ddhtcfch>(StringTable.꾧꾵());
+			LoginPopup login = FindOrLoadResource<LoginPopup>(StringTable.꾧꾵());
 			login.꾻(callback);
 			login.꾻(from);
 		}
@@ -263,7 +263,7 @@ namespace App.Common
 		#region exit application
 		public static void ShowExitPopup()
 		{ 
-			Kqlmyxqg exitPopup = FindOrLoadResource<Kqlmyxqg>(StringTable.꾧꿡());
+			ExitPopup exitPopup = FindOrLoadResource<ExitPopup>(StringTable.꾧꿡());
 			exitPopup.꾻(new Action<GameConstants.EmotionState>(GameUtils.OnExitChoice)); 
 			exitPopup.꾻((Action)null);
 		}

@@ -1,7 +1,7 @@
 /// <summary>
 /// The setting popup: how many buttons it has, what they do, and the item they sell.
 /// </summary>
-public class Cdpuwh : MenuBase
+public class SettingPopup : MenuBase
 {
 	public int numberOfButton, actionOfButton, price, itemId, itemNumber;
 

@@ -1,7 +1,7 @@
 /// <summary>
 /// The message popup: a message, and one button that reports the choice.
 /// </summary>
-public class Mueapaf : MenuBase
+public class MessagePopup : MenuBase
 {
 	public UILabel content;
 

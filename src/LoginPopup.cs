@@ -1,7 +1,7 @@
 /// <summary>
 /// The login popup, with where it was opened from.
 /// </summary>
-public class Ddhtcfch : MenuBase
+public class LoginPopup : MenuBase
 {
 	public string from;
 

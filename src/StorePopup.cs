@@ -1,6 +1,6 @@
 /// <summary>
 /// The store popup.
 /// </summary>
-public class Noilwpd : MenuBase
+public class StorePopup : MenuBase
 {
 }

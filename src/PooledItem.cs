@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// A pooled item: keeps its transform in oz, and 꾧 runs when the pool reuses it.
 /// </summary>
-public class Sascolnek : MonoBehaviour
+public class PooledItem : MonoBehaviour
 {
 	public Transform oz;
 

@@ -1,7 +1,7 @@
 /// <summary>
 /// The exit popup: yes is the default choice, the one that quits.
 /// </summary>
-public class Kqlmyxqg : MenuBase
+public class ExitPopup : MenuBase
 {
 	public void OnYesClick ()
 	{

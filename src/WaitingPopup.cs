@@ -1,6 +1,6 @@
 /// <summary>
 /// The waiting popup.
 /// </summary>
-public class Vkntlqgcwc : MenuBase
+public class WaitingPopup : MenuBase
 {
 }

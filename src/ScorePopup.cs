@@ -5,7 +5,7 @@ using DG.Tweening;
 /// The value popup: shows the points won, adds them to the score, floats up and goes back to the
 /// pool.
 /// </summary>
-public class Ymgmul : MonoBehaviour
+public class ScorePopup : MonoBehaviour
 {
 	public tk2dTextMesh label;
 

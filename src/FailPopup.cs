@@ -1,7 +1,7 @@
 /// <summary>
 /// The fail popup, with the action its button takes.
 /// </summary>
-public class Yxkcmzyrtk : MenuBase
+public class FailPopup : MenuBase
 {
 	public int action;
 
