@@ -15,17 +15,13 @@ public class ActorBase : ActiveActionBase
 		get { return GameManager.Instance ().GetLevelInfo (); }
 	}
 
-	protected PlayerController io {
-		get { return player; }
-	}
-
 	protected override void Start ()
 	{
 		DoStart ();
 		base.Start ();
 	}
 
-	public Transform 꾻 ()
+	public Transform GetTransform ()
 	{
 		return transform;
 	}

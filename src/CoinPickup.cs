@@ -21,14 +21,14 @@ public class CoinPickup : PooledItem
 	{
 		if(this.isCollecting)
 			return;
-		SoundManager.Instance().꾻(StringTable.꾭(), SoundManager.Instance().sfxVolume, global::꾻.꿱.꾧);
+		SoundManager.Instance().PlayEffect(StringTable.꾭(), SoundManager.Instance().sfxVolume, SoundChannel.Effect);
 		this.animator.Play(this.spinClip);
 		this.isCollecting = true;
 		if(spinUp)
 		{
 			// Rises 1.5 units in 0.2s, then SpinDown drops 0.5 units in 0.07s before it spawns the
 			// value popup and removes the coin.
-			this.oz.DOMoveY(this.oz.position.y + 1.5f, 0.2f, false).SetEase(DG.Tweening.Ease.Linear).OnComplete(delegate
+			this.cachedTransform.DOMoveY(this.cachedTransform.position.y + 1.5f, 0.2f, false).SetEase(DG.Tweening.Ease.Linear).OnComplete(delegate
               {
 				this.SpinDown(despawByPool);
 			});
@@ -36,26 +36,26 @@ public class CoinPickup : PooledItem
 		}
 		// Without spinUp the coin is removed at once and nothing is spawned.
 		if(despawByPool)
-			ObjectPool.Despawn(this.oz);
+			ObjectPool.Despawn(this.cachedTransform);
 		else{
 			Object.Destroy(this.gameObject);
 		}
 	}
 	private void SpinDown(bool despawByPool)
 	{
-		this.oz.DOMoveY(this.oz.position.y - 0.5f, 0.07f, false).SetEase(DG.Tweening.Ease.Linear).OnComplete(delegate
+		this.cachedTransform.DOMoveY(this.cachedTransform.position.y - 0.5f, 0.07f, false).SetEase(DG.Tweening.Ease.Linear).OnComplete(delegate
           {
 			// Reset before despawn so a pooled coin can be collected again when reused.
 			this.isCollecting = false;
-			ObjectPool.Spawn<ScorePopup>(StringTable.뀒(), this.oz.position).꾻(100);
+			ObjectPool.Spawn<ScorePopup>(StringTable.뀒(), this.cachedTransform.position).Show(100);
 			if(despawByPool)
-				ObjectPool.Despawn(this.oz);
+				ObjectPool.Despawn(this.cachedTransform);
 			else{
 				Object.Destroy(this.gameObject);
 			}
 		});
 	}
-	public override void 꾧()
+	public override void OnReused()
 	{
 		// Clears the collecting flag so a pooled coin starts fresh.
 		this.isCollecting = false;

@@ -13,13 +13,13 @@ public class EnemyHopper : ActorBase
 	public EnemyHopper () {}
 	void FireUp()
 	{
-		DG.Tweening.DOTween.Sequence ().Append (((DG.Tweening.Tween)base.꾻().DOMoveY (base.꾻().position.y + this.heigh, this.delay, false).SetEase (DG.Tweening.Ease.Linear))).AppendCallback (new DG.Tweening.TweenCallback (this.OnFireUpComplete)).SetLink (this.gameObject);
+		DG.Tweening.DOTween.Sequence ().Append (((DG.Tweening.Tween)base.GetTransform ().DOMoveY (base.GetTransform ().position.y + this.heigh, this.delay, false).SetEase (DG.Tweening.Ease.Linear))).AppendCallback (new DG.Tweening.TweenCallback (this.OnFireUpComplete)).SetLink (this.gameObject);
 	}
 	void FireDown()
 	{
 		// The down sequence ends by calling FireUp, so the up/down cycle never stops on its own;
 		// the object's destruction is what ends it.
-		DG.Tweening.DOTween.Sequence ().Append (((DG.Tweening.Tween)base.꾻().DOMoveY (base.꾻().position.y - this.heigh, this.delay, false).SetEase (DG.Tweening.Ease.Linear))).AppendInterval (this.delay).AppendCallback (delegate {
+		DG.Tweening.DOTween.Sequence ().Append (((DG.Tweening.Tween)base.GetTransform ().DOMoveY (base.GetTransform ().position.y - this.heigh, this.delay, false).SetEase (DG.Tweening.Ease.Linear))).AppendInterval (this.delay).AppendCallback (delegate {
 			this.FireUp();
 		}).SetLink (this.gameObject);
 	}
@@ -32,7 +32,7 @@ public class EnemyHopper : ActorBase
 	}
 	public override void OnAboveCollideWithPlayer (Collider2D col)
 	{
-		this.io.OnDangerousCollide ();
+		this.player.OnDangerousCollide ();
 	}
 	public override void OnCollideWithStarPlayer (Collider2D col)
 	{

@@ -5,9 +5,9 @@ public class FailPopup : MenuBase
 {
 	public int action;
 
-	public void 꾻 (int action)
+	public void Show (int action)
 	{
 		this.action = action;
-		꾻 ((System.Action)null);
+		Show (null);
 	}
 }

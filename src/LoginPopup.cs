@@ -5,9 +5,9 @@ public class LoginPopup : MenuBase
 {
 	public string from;
 
-	public void 꾻 (string from)
+	public void Show (string from)
 	{
 		this.from = from;
-		꾻 ((System.Action)null);
+		Show ((System.Action)null);
 	}
 }

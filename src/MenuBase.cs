@@ -4,7 +4,7 @@ using App.Common;
 using App.Text;
 
 /// <summary>
-/// A menu or popup. A popup is shown with 꾻(Action); a button records its choice with SetState
+/// A menu or popup. A popup is shown with Show; a button records its choice with SetState
 /// inside SubcribeResult, which closes the popup and reports the choice to the kept callback.
 /// </summary>
 public class MenuBase : MonoBehaviour
@@ -12,12 +12,12 @@ public class MenuBase : MonoBehaviour
 	private Action<GameConstants.EmotionState> onResult;
 	private GameConstants.EmotionState state;
 
-	public void 꾻 (Action<GameConstants.EmotionState> callback)
+	public void SetCallback (Action<GameConstants.EmotionState> callback)
 	{
 		onResult = callback;
 	}
 
-	public void 꾻 (Action onShown)
+	public void Show (Action onShown)
 	{
 		gameObject.SetActive (true);
 		if (onShown != null) {

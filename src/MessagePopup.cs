@@ -8,7 +8,7 @@ public class MessagePopup : MenuBase
 	/// <summary>
 	/// The fade from one alpha to the other is the renderer's; the title is not shown.
 	/// </summary>
-	public void 꾻 (float fromAlpha, float toAlpha, string message, string title)
+	public void SetContent (float fromAlpha, float toAlpha, string message, string title)
 	{
 		content.text = message;
 	}
@@ -16,7 +16,7 @@ public class MessagePopup : MenuBase
 	/// <summary>
 	/// The popup is shown only when it has a message.
 	/// </summary>
-	public bool 꾻 ()
+	public bool CanShow ()
 	{
 		return !string.IsNullOrEmpty (content.text);
 	}

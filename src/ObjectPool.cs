@@ -4,7 +4,7 @@ using App.Text;
 
 /// <summary>
 /// Spawns level items from their prefabs in Resources, and reuses the despawned ones, which are
-/// told so: PooledItem by 꾧, ActorBase by OnRespawn.
+/// told so: PooledItem by OnReused, ActorBase by OnRespawn.
 /// </summary>
 public static class ObjectPool
 {
@@ -20,7 +20,7 @@ public static class ObjectPool
 				if (reused != null) {
 					reused.position = position;
 					reused.gameObject.SetActive (true);
-					reused.gameObject.SendMessage (nameof (PooledItem.꾧));
+					reused.gameObject.SendMessage (nameof (PooledItem.OnReused));
 					reused.gameObject.SendMessage (StringTable.OnRespawn ());
 					return reused;
 				}

@@ -1,18 +1,18 @@
 using UnityEngine;
 
 /// <summary>
-/// A pooled item: keeps its transform in oz, and 꾧 runs when the pool reuses it.
+/// A pooled item: keeps its transform in cachedTransform, and OnReused runs when the pool reuses it.
 /// </summary>
 public class PooledItem : MonoBehaviour
 {
-	public Transform oz;
+	public Transform cachedTransform;
 
 	public virtual void Awake ()
 	{
-		oz = transform;
+		cachedTransform = transform;
 	}
 
-	public virtual void 꾧 ()
+	public virtual void OnReused ()
 	{
 	}
 }

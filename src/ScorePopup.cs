@@ -9,7 +9,7 @@ public class ScorePopup : MonoBehaviour
 {
 	public tk2dTextMesh label;
 
-	public void 꾻 (int value)
+	public void Show (int value)
 	{
 		label.text = string.Empty + value;
 		SaveData.AddScore (value);

@@ -5,13 +5,13 @@ public class SettingPopup : MenuBase
 {
 	public int numberOfButton, actionOfButton, price, itemId, itemNumber;
 
-	public void 꾻 (int numberOfButton, int actionOfButton, int price, int itemId, int itemNumber)
+	public void Show (int numberOfButton, int actionOfButton, int price, int itemId, int itemNumber)
 	{
 		this.numberOfButton = numberOfButton;
 		this.actionOfButton = actionOfButton;
 		this.price = price;
 		this.itemId = itemId;
 		this.itemNumber = itemNumber;
-		꾻 ((System.Action)null);
+		Show (null);
 	}
 }

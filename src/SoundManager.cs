@@ -38,10 +38,10 @@ public class SoundManager : MonoBehaviour
 
 	public void PlayEffect (string name)
 	{
-		꾻 (name, sfxVolume, global::꾻.꿱.꾧);
+		PlayEffect (name, sfxVolume, SoundChannel.Effect);
 	}
 
-	public void 꾻 (string name, float volume, global::꾻.꿱 channel)
+	public void PlayEffect (string name, float volume, SoundChannel channel)
 	{
 		if (IsSoundEnable ()) {
 			effects.PlayOneShot (Clip (name), volume);
@@ -79,10 +79,7 @@ public class SoundManager : MonoBehaviour
 	}
 }
 
-namespace 꾻
-{
-	/// <summary>
-	/// The channel a sound effect plays on.
-	/// </summary>
-	public enum 꿱 { 꾧 }
-}
+/// <summary>
+/// The channel a sound effect plays on.
+/// </summary>
+public enum SoundChannel { Effect }

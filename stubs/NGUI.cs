@@ -37,11 +37,11 @@ public class UITweener : MonoBehaviour
 
 public class EventDelegate
 {
-	public delegate void 꿓 ();
+	public delegate void Callback ();
 
-	readonly 꿓 callback;
+	readonly Callback callback;
 
-	public EventDelegate (꿓 call)
+	public EventDelegate (Callback call)
 	{
 		callback = call;
 	}

@@ -37,8 +37,8 @@ public class PopupTests : World
 		Assert.Equal (0, runs);
 		popup.OnOkClick ();
 		Assert.Equal (1, runs);
-		popup.꾻 (0f, 1f, string.Empty, string.Empty);
-		Assert.False (popup.꾻 ());
+		popup.SetContent (0f, 1f, string.Empty, string.Empty);
+		Assert.False (popup.CanShow ());
 	}
 
 	[Fact]
@@ -98,7 +98,7 @@ public class PopupTests : World
 	public void Clicks_changes_presses_and_finished_tweens_are_added_and_removed ()
 	{
 		int calls = 0;
-		EventDelegate.꿓 act = () => calls++;
+		EventDelegate.Callback act = () => calls++;
 		UIButton button = Add<UIButton> ();
 		UIToggle toggle = Add<UIToggle> ();
 		UIEventTrigger trigger = Add<UIEventTrigger> ();

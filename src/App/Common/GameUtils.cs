@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using DG.Tweening;
 using App.Text;
-using 꾻;
 
 namespace App.Common
 {
@@ -76,43 +75,43 @@ namespace App.Common
 		}
 
 		#region button clicking	
-		public static void AddClick (UIButton btn, EventDelegate.꿓 act)
+		public static void AddClick (UIButton btn, EventDelegate.Callback act)
 		{
 			btn.onClick.Add (new EventDelegate (act));
 		}
-		public static void AddChange (UIToggle toggle, EventDelegate.꿓 act)
+		public static void AddChange (UIToggle toggle, EventDelegate.Callback act)
 		{
 			toggle.onChange.Add (new EventDelegate (act));
 		}
-		public static void AddPress (UIEventTrigger trigger, EventDelegate.꿓 act)
+		public static void AddPress (UIEventTrigger trigger, EventDelegate.Callback act)
 		{
 			trigger.onPress.Add (new EventDelegate (act));
 		}
 		#endregion
 
 		#region remove	
-		public static void RemovePress (UIEventTrigger trigger, EventDelegate.꿓 act)
+		public static void RemovePress (UIEventTrigger trigger, EventDelegate.Callback act)
 		{
 			// Removal builds a new EventDelegate from the same callback; the NGUI list matches it
 			// against the one added earlier.
 			trigger.onPress.Remove (new EventDelegate (act));
 		}
-		public static void RemoveChange (UIToggle toggle, EventDelegate.꿓 act)
+		public static void RemoveChange (UIToggle toggle, EventDelegate.Callback act)
 		{
 			toggle.onChange.Remove (new EventDelegate (act));
 		}
-		public static void RemoveClick (UIButton btn, EventDelegate.꿓 act)
+		public static void RemoveClick (UIButton btn, EventDelegate.Callback act)
 		{
 			btn.onClick.Remove (new EventDelegate (act));
 		}
 		#endregion
 
 		#region UI callback
-		public static void AddFinished (UITweener tween, EventDelegate.꿓 act)
+		public static void AddFinished (UITweener tween, EventDelegate.Callback act)
 		{
 			tween.onFinished.Add (new EventDelegate (act));
 		}
-		public static void RemoveFinished (UITweener tween, EventDelegate.꿓 act)
+		public static void RemoveFinished (UITweener tween, EventDelegate.Callback act)
 		{
 			tween.onFinished.Remove (new EventDelegate (act));
 		}
@@ -149,7 +148,7 @@ namespace App.Common
 		public static void ShowWaiting ()
 		{
 			WaitingPopup waiting = FindOrLoadResource<WaitingPopup> (StringTable.꾧꿺());
-			waiting.꾻 ((Action)null);
+			waiting.Show (null);
 		}
 		#endregion
 
@@ -157,15 +156,15 @@ namespace App.Common
 		public static void ShowMessagePopup (Action event0)
 		{
 			MessagePopup popup = FindOrLoadResource<MessagePopup>(StringTable.꾧꿷());
-			popup.꾻(0f, 1f, StringTable.꿎(), string.Empty);
+			popup.SetContent(0f, 1f, StringTable.꿎(), string.Empty);
 			// event0 runs when the popup reports a choice; if the popup's check fails it runs
 			// immediately instead, so event0 is never silently dropped.
-			popup.꾻 (new Action<GameConstants.EmotionState>((choice) => {
+			popup.SetCallback ((choice) => {
 				if(event0 != null) 
 					event0();
-			}));
-			if (popup.꾻()) {
-				popup.꾻((Action)null);
+			});
+			if (popup.CanShow()) {
+				popup.Show(null);
 			} else {
 				if(event0 != null)
 					event0();
@@ -177,7 +176,7 @@ namespace App.Common
 		public static void ShowSettingPopup (int numberOfButton, int actionOfButton, int price, int _itemId, int _itemNumber)
 		{
 			SettingPopup popup = FindOrLoadResource<SettingPopup>(StringTable.꾧꿇());
-			popup.꾻(numberOfButton, actionOfButton, price, _itemId, _itemNumber);
+			popup.Show(numberOfButton, actionOfButton, price, _itemId, _itemNumber);
 		}
 		#endregion
 
@@ -185,8 +184,8 @@ namespace App.Common
 		public static void ShowWinPopup (Action<GameConstants.EmotionState> callback)
 		{
 			RewardDialog winGamePopup = FindOrLoadResource<RewardDialog>(StringTable.꾧꿆());
-			winGamePopup.꾻(callback);
-			winGamePopup.꾻 ((Action)null);
+			winGamePopup.SetCallback(callback);
+			winGamePopup.Show (null);
 		}
 		#endregion
 
@@ -194,7 +193,7 @@ namespace App.Common
 		public static void ShowFailPopup (int action)
 		{
 			FailPopup failGamePopup = FindOrLoadResource<FailPopup>(StringTable.꾧꾺());
-			failGamePopup.꾻(action);
+			failGamePopup.Show(action);
 		}
 		#endregion
 
@@ -202,15 +201,15 @@ namespace App.Common
 		public static void ShowStore()
 		{
 			StorePopup storePopup = FindOrLoadResource<StorePopup>(StringTable.꾧뀌());
-			storePopup.꾻((Action)null);
+			storePopup.Show(null);
 		}
 		#endregion
 
 		public static void ShowLoginPopup (string from, Action<GameConstants.EmotionState> callback)
 		{
 			LoginPopup login = FindOrLoadResource<LoginPopup>(StringTable.꾧꾵());
-			login.꾻(callback);
-			login.꾻(from);
+			login.SetCallback(callback);
+			login.Show(from);
 		}
 
 		#region delay call
@@ -264,8 +263,8 @@ namespace App.Common
 		public static void ShowExitPopup()
 		{ 
 			ExitPopup exitPopup = FindOrLoadResource<ExitPopup>(StringTable.꾧꿡());
-			exitPopup.꾻(new Action<GameConstants.EmotionState>(GameUtils.OnExitChoice)); 
-			exitPopup.꾻((Action)null);
+			exitPopup.SetCallback(GameUtils.OnExitChoice); 
+			exitPopup.Show(null);
 		}
 
 		private static void OnExitChoice(GameConstants.EmotionState choice)
