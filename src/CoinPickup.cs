@@ -10,13 +10,6 @@ public class CoinPickup : PooledItem
 	private bool isCollecting;
 	public tk2dSpriteAnimator animator;
 	private string spinClip = StringTable.꾧뀁();
-	public CoinPickup()
-	{
-	}
-	public override void Awake ()
-	{
-		base.Awake();
-	}
 	public void Activate(bool spinUp, bool despawByPool)
 	{
 		if(this.isCollecting)
@@ -28,7 +21,7 @@ public class CoinPickup : PooledItem
 		{
 			// Rises 1.5 units in 0.2s, then SpinDown drops 0.5 units in 0.07s before it spawns the
 			// value popup and removes the coin.
-			this.cachedTransform.DOMoveY(this.cachedTransform.position.y + 1.5f, 0.2f, false).SetEase(DG.Tweening.Ease.Linear).OnComplete(delegate
+			this.cachedTransform.DOMoveY(this.cachedTransform.position.y + 1.5f, 0.2f, false).SetEase(Ease.Linear).OnComplete(delegate
               {
 				this.SpinDown(despawByPool);
 			});
@@ -43,7 +36,7 @@ public class CoinPickup : PooledItem
 	}
 	private void SpinDown(bool despawByPool)
 	{
-		this.cachedTransform.DOMoveY(this.cachedTransform.position.y - 0.5f, 0.07f, false).SetEase(DG.Tweening.Ease.Linear).OnComplete(delegate
+		this.cachedTransform.DOMoveY(this.cachedTransform.position.y - 0.5f, 0.07f, false).SetEase(Ease.Linear).OnComplete(delegate
           {
 			// Reset before despawn so a pooled coin can be collected again when reused.
 			this.isCollecting = false;

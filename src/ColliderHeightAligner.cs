@@ -17,8 +17,7 @@ public class ColliderHeightAligner : MonoBehaviour {
 		}
 		BoxCollider2D boxCollider = GetComponent <BoxCollider2D> ();
 		if (boxCollider != null) {
-			UnityEngine.Vector3 sourcePosition = transform.position;
-			sourcePosition.x = sourcePosition.x;
+			Vector3 sourcePosition = transform.position;
 			// A taller box raises the object by half its height. heighError then shifts it down by
 			// that amount.
 			sourcePosition.y = sourcePosition.y - 0.23f + boxCollider.size.y/2.0f - heighError;

@@ -10,9 +10,9 @@ public class ConveyorBelt : MonoBehaviour {
 	public Transform BaseRightPos;
 	public Conveyor conveyorLeft;
 	public Conveyor conveyorRight;
-	public UnityEngine.LineRenderer lineRenderer_1;
-	public UnityEngine.LineRenderer lineRenderer_2;
-	public UnityEngine.LineRenderer lineRenderer_3;
+	public LineRenderer lineRenderer_1;
+	public LineRenderer lineRenderer_2;
+	public LineRenderer lineRenderer_3;
 	public float speed;
 	public float activeRange;
 

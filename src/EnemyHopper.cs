@@ -10,23 +10,22 @@ public class EnemyHopper : ActorBase
 {
 	public float delay;
 	public float startDelay;
-	public EnemyHopper () {}
 	void FireUp()
 	{
-		DG.Tweening.DOTween.Sequence ().Append (((DG.Tweening.Tween)base.GetTransform ().DOMoveY (base.GetTransform ().position.y + this.heigh, this.delay, false).SetEase (DG.Tweening.Ease.Linear))).AppendCallback (new DG.Tweening.TweenCallback (this.OnFireUpComplete)).SetLink (this.gameObject);
+		DOTween.Sequence ().Append (base.GetTransform ().DOMoveY (base.GetTransform ().position.y + this.heigh, this.delay, false).SetEase (Ease.Linear)).AppendCallback (this.OnFireUpComplete).SetLink (this.gameObject);
 	}
 	void FireDown()
 	{
 		// The down sequence ends by calling FireUp, so the up/down cycle never stops on its own;
 		// the object's destruction is what ends it.
-		DG.Tweening.DOTween.Sequence ().Append (((DG.Tweening.Tween)base.GetTransform ().DOMoveY (base.GetTransform ().position.y - this.heigh, this.delay, false).SetEase (DG.Tweening.Ease.Linear))).AppendInterval (this.delay).AppendCallback (delegate {
+		DOTween.Sequence ().Append (base.GetTransform ().DOMoveY (base.GetTransform ().position.y - this.heigh, this.delay, false).SetEase (Ease.Linear)).AppendInterval (this.delay).AppendCallback (delegate {
 			this.FireUp();
 		}).SetLink (this.gameObject);
 	}
 	public override void DoActiveAction ()
 	{
 		// startDelay lets several hoppers share one delay yet move out of phase.
-		DG.Tweening.DOTween.Sequence ().AppendInterval (this.startDelay).AppendCallback (delegate {
+		DOTween.Sequence ().AppendInterval (this.startDelay).AppendCallback (delegate {
 			this.FireUp();
 		}).SetLink (this.gameObject);
 	}

@@ -10,10 +10,6 @@ public class GameManager2 : MonoBehaviour
 	public bool enableAnalytic;
 	public bool largeScreenSize = true;
 
-	public GameManager2 ()
-	{
-	}
-
 	public static GameManager2 Instance
 	{
 		get
@@ -59,7 +55,7 @@ public class GameManager2 : MonoBehaviour
 									// Pixels divided by density give inches per side; for example
 									// 1080 by 1920 pixels at 440 dpi gives about 2.45 by 4.36
 									// inches, a 5.0 inch diagonal.
-									double diagonal = Math.Sqrt (Math.Pow ((double)(pixelsX / densityX), 2d) + Math.Pow ((double)(pixelsY / densityY), 2d));
+									double diagonal = Math.Sqrt (Math.Pow (pixelsX / densityX, 2d) + Math.Pow (pixelsY / densityY, 2d));
 									// Screens over 4.5 inches count as large.
 									largeScreenSize = diagonal > 4.5;
 								}

@@ -26,7 +26,7 @@ public class MovingPlatform : ActiveActionBase {
 	{
 		// Duration is distance over speed, so the speed holds whatever the current position is.
 		// From 4 units away at speed 2 the move takes 2 seconds. speed must be positive.
-		transform.DOMove(toPos, UnityEngine.Vector3.Distance(transform.position, toPos)/speed).SetEase(Ease.InOutElastic).OnComplete(MoveToSrc);
+		transform.DOMove(toPos, Vector3.Distance(transform.position, toPos)/speed).SetEase(Ease.InOutElastic).OnComplete(MoveToSrc);
 	}
 
 	void OnTriggerEnter2D(Collider2D col)
@@ -38,7 +38,7 @@ public class MovingPlatform : ActiveActionBase {
 
 	private void MoveToSrc()
 	{
-		transform.DOMove(fromPos, UnityEngine.Vector3.Distance(transform.position, fromPos)/speed).SetEase(Ease.InOutElastic).OnComplete(OnCompleteReachDestination);
+		transform.DOMove(fromPos, Vector3.Distance(transform.position, fromPos)/speed).SetEase(Ease.InOutElastic).OnComplete(OnCompleteReachDestination);
 	}
 
 	private void OnCompleteReachDestination()

@@ -70,7 +70,7 @@ public class QuestionBlock : Bricklable
 		float width = 0.46f;
 		float fDistanceError = 0.05f;
 		
-		Vector2 rightEndLocation = (Vector2) transform.position;
+		Vector2 rightEndLocation = transform.position;
 		rightEndLocation.y += height * 0.5f + fDistanceError;
 		rightEndLocation.x -= width * 0.5f;
 		

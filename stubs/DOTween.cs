@@ -2,7 +2,7 @@
 // sequences that run their steps and callbacks in order, advanced by the engine's frames.
 // As in DOTween's safe mode, a tween whose transform is destroyed is killed with its sequence.
 // A tween linked to a GameObject (SetLink) is killed when that object is destroyed.
-// Every ease runs as linear: no job here rests on the shape of the curve.
+// Every ease runs as linear: nothing in the game rests on the shape of the curve.
 using System;
 using System.Collections.Generic;
 using System.Linq;

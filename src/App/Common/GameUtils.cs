@@ -21,7 +21,7 @@ namespace App.Common
 		/// </summary>
 		public static void LoadPrefab<T> (ref T component, string path, bool setActive, bool dontDetroyOnLoad) where T : MonoBehaviour
 		{
-			GameObject goP = (GameObject)MonoBehaviour.Instantiate (Resources.Load (path) as GameObject);
+			GameObject goP = MonoBehaviour.Instantiate (Resources.Load (path) as GameObject);
 			string[] names = path.Split (new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
 			goP.name = StringTable.꾧꾹 () + names[names.Length - 1] + StringTable.꾧뀉();
 
@@ -39,7 +39,7 @@ namespace App.Common
 		/// </summary>
 		public static void LoadNGUIPrefab<T> (ref T component, string path, bool setActive, bool dontDetroyOnLoad) where T : MonoBehaviour
 		{
-			GameObject goP = (GameObject)MonoBehaviour.Instantiate (Resources.Load (path) as GameObject);
+			GameObject goP = MonoBehaviour.Instantiate (Resources.Load (path) as GameObject);
 			string[] names = path.Split (new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
 			goP.name = names [names.Length - 1];
 
@@ -57,7 +57,7 @@ namespace App.Common
 
 		public static GameObject LoadPrefab (string path, bool setActive, bool dontDetroyOnLoad)
 		{
-			GameObject goP = (GameObject)MonoBehaviour.Instantiate (Resources.Load (path) as GameObject);
+			GameObject goP = MonoBehaviour.Instantiate (Resources.Load (path) as GameObject);
 			string[] names = path.Split (new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
 			goP.name = names [names.Length - 1];
 
@@ -124,8 +124,8 @@ namespace App.Common
 		/// </summary>
 		public static string FormatTime (int time)
 		{
-			int m = (int)(time / 60);
-			int s = (int)(time - m * 60);
+			int m = time / 60;
+			int s = time - m * 60;
 			return (m < 10 ? StringTable.꾧꾷() + m.ToString () : m.ToString ()) + StringTable.꾧뀢() + (s < 10 ? StringTable.꾧꾷() + s.ToString () : s.ToString ());
 		}
 		#endregion
@@ -137,7 +137,7 @@ namespace App.Common
 		/// </summary>
 		public static T FindOrLoadResource<T> (string prefabName) where T : MonoBehaviour
 		{
-			T Obj = MonoBehaviour.FindObjectOfType<T> () as T;
+			T Obj = MonoBehaviour.FindObjectOfType<T> ();
 			if (Obj == null)
 				LoadNGUIPrefab<T> (ref Obj, prefabName, true, false);
 			return Obj;
@@ -252,7 +252,7 @@ namespace App.Common
 			tk2dUICamera tk2DUICamera = MonoBehaviour.FindObjectOfType<tk2dUICamera>();
 			if (tk2DUICamera != null)
 			{
-				return (int)tk2DUICamera.FilteredMask;
+				return tk2DUICamera.FilteredMask;
 			}
 			// -1 means no tk2dUICamera was found.
 			return -1;
