@@ -7,7 +7,7 @@ public class PooledItem : MonoBehaviour
 {
 	public Transform cachedTransform;
 
-	public virtual void Awake ()
+	public void Awake ()
 	{
 		cachedTransform = transform;
 	}
